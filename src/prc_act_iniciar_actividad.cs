@@ -167,9 +167,11 @@ namespace GeneXus.Programs {
          catch ( Exception e )
          {
             // Any exception in the routine is turned into a "danger" message instead of being
-            // raised. Processing continues to cleanup, and the commit there still happens.
+            // raised. What the routine wrote is rolled back, so the commit in cleanup keeps none
+            // of it.
             AV23msgerror = e.Message;
             GX_msglist.addItem(AV23msgerror+"[[danger]]");
+            context.RollbackDataStores("prc_act_iniciar_actividad",pr_default);
          }
       }
 
@@ -283,12 +285,12 @@ namespace GeneXus.Programs {
             n583TARE_ACT_ESTADO_PLAY = false;
             GXt_char2 = A584TARE_ACT_EVENTID;
             new prc_act_cadena_fechahora(context ).execute( DateTimeUtil.ServerNow( context, pr_default), "T", out  GXt_char2) ;
-            // The event id is "10", then the task id twice, then the activity id, then the
+            // The event id is "10", then the board id, the task id, then the activity id, then the
             // server-time string from prc_act_cadena_fechahora with format "T". Each number goes
-            // through Str(…,10,0) and Trim, so there is no padding. For example, task 7 and
-            // activity 3 give "10" + "7" + "7" + "3" + stamp, which is "10773" followed by the
+            // through Str(…,10,0) and Trim, so there is no padding. For example, board 5, task 7
+            // and activity 3 give "10" + "5" + "7" + "3" + stamp, which is "10573" followed by the
             // stamp. The EVENTID parameter allows up to 200 characters.
-            A584TARE_ACT_EVENTID = "10" + StringUtil.Trim( StringUtil.Str( (decimal)(AV8TARE_ID), 10, 0)) + StringUtil.Trim( StringUtil.Str( (decimal)(AV8TARE_ID), 10, 0)) + StringUtil.Trim( StringUtil.Str( (decimal)(AV13TARE_ACT_ID), 10, 0)) + GXt_char2;
+            A584TARE_ACT_EVENTID = "10" + StringUtil.Trim( StringUtil.Str( (decimal)(AV9TABL_ID), 10, 0)) + StringUtil.Trim( StringUtil.Str( (decimal)(AV8TARE_ID), 10, 0)) + StringUtil.Trim( StringUtil.Str( (decimal)(AV13TARE_ACT_ID), 10, 0)) + GXt_char2;
             n584TARE_ACT_EVENTID = false;
             /* Using cursor P002L5 */
             pr_default.execute(3, new Object[] {A71TABL_ID, A122TARE_ID, A130TARE_ACT_ID, n582TARE_ACT_DESCRIPCION, A582TARE_ACT_DESCRIPCION, n132TARE_ACT_HRA_INI, A132TARE_ACT_HRA_INI, n586TARE_ACT_FECHA_REG, A586TARE_ACT_FECHA_REG, n133TARE_ACT_EST_REG, A133TARE_ACT_EST_REG, n131TARE_ACT_USUARIO, A131TARE_ACT_USUARIO, n583TARE_ACT_ESTADO_PLAY, A583TARE_ACT_ESTADO_PLAY, n584TARE_ACT_EVENTID, A584TARE_ACT_EVENTID});
@@ -394,9 +396,10 @@ namespace GeneXus.Programs {
          catch ( Exception e )
          {
             // The same applies here: the message is shown, and the changes made before the
-            // exception remain pending for the commit.
+            // exception are rolled back.
             AV23msgerror = e.Message;
             GX_msglist.addItem(AV23msgerror+"[[danger]]");
+            context.RollbackDataStores("prc_act_iniciar_actividad",pr_default);
          }
       }
 
@@ -413,8 +416,7 @@ namespace GeneXus.Programs {
       public override void cleanup( )
       {
          // All updates and the insert of one call are committed together here, once, at the end.
-         // If an exception was caught in S111 or S141, the statements that already ran are still
-         // committed.
+         // If an exception was caught in S111 or S141, they were rolled back there.
          context.CommitDataStores("prc_act_iniciar_actividad",pr_default);
          CloseOpenCursors();
          // Connections are closed only when this procedure owns its context.

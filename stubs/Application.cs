@@ -17,6 +17,7 @@ namespace GeneXus.Application {
       string GetCookie( string name );
       string GetMessage( string id, string lang );
       void CommitDataStores( string name, IDataStoreProvider provider );
+      void RollbackDataStores( string name, IDataStoreProvider provider );
       void CloseConnections( );
       void SetSubmitInitialConfig( IGxContext caller );
    }
@@ -45,6 +46,12 @@ namespace GeneXus.Application {
       {
          foreach ( GxDataStore ds in DataStores.Values )
             ds.Commit();
+      }
+
+      public void RollbackDataStores( string name, IDataStoreProvider provider )
+      {
+         foreach ( GxDataStore ds in DataStores.Values )
+            ds.Rollback();
       }
 
       public void CloseConnections( )

@@ -47,10 +47,15 @@ namespace GeneXus.Data {
          transaction = null;
       }
 
-      public void Close( )
+      public void Rollback( )
       {
          transaction?.Rollback();
          transaction = null;
+      }
+
+      public void Close( )
+      {
+         Rollback();
          connection?.Close();
          connection = null;
       }

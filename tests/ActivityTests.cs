@@ -50,7 +50,7 @@ public class ActivityTests
 
       Assert.Equal(new[] { "Se ha iniciado una actividad en la tarea <B>Tarea 7</B> [[success]]" }, Run(context, 101, 7, "Revisar planos"));
       Assert.Equal("7 1 P luis", Activities(101));
-      Assert.Matches(@"^10771\d{14}$", (string)Db.Scalar("Default",
+      Assert.Matches(@"^1010171\d{14}$", (string)Db.Scalar("Default",
          "SELECT RTRIM(TARE_ACT_EVENTID) FROM TMTAREAS30 WHERE TABL_ID = $1 AND TARE_ACT_HRA_INI IS NOT NULL AND TARE_ACT_HRA_FIN IS NULL AND TARE_ACT_DESCRIPCION = 'Revisar planos'", 101L));
       Assert.Equal(Play, TaskState(101, 7));
       Assert.Equal(1, Audits("luis"));
