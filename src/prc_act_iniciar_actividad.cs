@@ -1,19 +1,11 @@
 using GeneXus.Application;
-using GeneXus.Cache;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
-using GeneXus.Http.Server;
-using GeneXus.Mail;
 using GeneXus.Procedure;
-using GeneXus.Reorg;
-using GeneXus.Resources;
-using GeneXus.Services;
 using GeneXus.Utils;
 using System;
 using System.Data;
-using System.Net.Mail;
 using System.Threading;
-using System.Xml.Serialization;
 namespace GeneXus.Programs {
    public class prc_act_iniciar_actividad : GXProcedure {
       public prc_act_iniciar_actividad( )

@@ -74,11 +74,3 @@ namespace GeneXus.Metadata {
       }
    }
 }
-
-// Namespaces that the procedures name in a using and call nothing of.
-namespace GeneXus.Cache { }
-namespace GeneXus.Http.Server { }
-namespace GeneXus.Mail { }
-namespace GeneXus.Reorg { }
-namespace GeneXus.Resources { }
-namespace GeneXus.Services { }
