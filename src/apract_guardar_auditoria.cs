@@ -46,8 +46,8 @@ public class apract_guardar_auditoria : GXProcedure
 
    public override void initialize( )
    {
-      A7AActFecha = (DateTime)(DateTime.MinValue);
-      pr_afprivado = new DataStoreProvider(context, new GeneXus.Programs.apract_guardar_auditoria__afprivado(),
+      A7AActFecha = DateTime.MinValue;
+      pr_afprivado = new DataStoreProvider(context, new apract_guardar_auditoria__afprivado(),
          new Object[][] {
              new Object[] {
             }

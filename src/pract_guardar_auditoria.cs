@@ -78,7 +78,7 @@ public class pract_guardar_auditoria : GXProcedure
 
    void executePrivate( )
    {
-      args = new Object[] {(string)AV2AActUsu,(string)AV3AActUsuNom,(string)AV4AActPgmNom,(string)AV5AActPgmDes,(string)AV6AActDes} ;
+      args = new Object[] {AV2AActUsu,AV3AActUsuNom,AV4AActPgmNom,AV5AActPgmDes,AV6AActDes} ;
       ClassLoader.Execute("apract_guardar_auditoria","GeneXus.Programs","apract_guardar_auditoria", new Object[] {context }, "execute", args);
       cleanup();
    }

@@ -42,7 +42,7 @@ public class prc_act_actividad_id : GXProcedure
    {
       P002M2_A130TARE_ACT_ID = new long[1] ;
       P002M2_n130TARE_ACT_ID = new bool[] {false} ;
-      pr_default = new DataStoreProvider(context, new GeneXus.Programs.prc_act_actividad_id__default(),
+      pr_default = new DataStoreProvider(context, new prc_act_actividad_id__default(),
          new Object[][] {
              new Object[] {
             P002M2_A130TARE_ACT_ID, P002M2_n130TARE_ACT_ID

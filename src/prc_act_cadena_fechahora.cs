@@ -82,51 +82,51 @@ public class prc_act_cadena_fechahora : GXProcedure
       AV13SECOND = (short)(DateTimeUtil.Second( AV21TARE_ACT_HRA_INI));
       if ( AV8DAY < 10 )
       {
-         AV16CAR_DIA = "0" + StringUtil.Trim( StringUtil.Str( (decimal)(AV8DAY), 2, 0));
+         AV16CAR_DIA = "0" + StringUtil.Trim( StringUtil.Str( AV8DAY, 2, 0));
       }
       else
       {
-         AV16CAR_DIA = StringUtil.Trim( StringUtil.Str( (decimal)(AV8DAY), 2, 0));
+         AV16CAR_DIA = StringUtil.Trim( StringUtil.Str( AV8DAY, 2, 0));
       }
       if ( AV12MONTH < 10 )
       {
-         AV15CAR_MES = "0" + StringUtil.Trim( StringUtil.Str( (decimal)(AV12MONTH), 2, 0));
+         AV15CAR_MES = "0" + StringUtil.Trim( StringUtil.Str( AV12MONTH, 2, 0));
       }
       else
       {
-         AV15CAR_MES = StringUtil.Trim( StringUtil.Str( (decimal)(AV12MONTH), 2, 0));
+         AV15CAR_MES = StringUtil.Trim( StringUtil.Str( AV12MONTH, 2, 0));
       }
       if ( AV10HOUR < 10 )
       {
-         AV17CAR_HORA = "0" + StringUtil.Trim( StringUtil.Str( (decimal)(AV10HOUR), 2, 0));
+         AV17CAR_HORA = "0" + StringUtil.Trim( StringUtil.Str( AV10HOUR, 2, 0));
       }
       else
       {
-         AV17CAR_HORA = StringUtil.Trim( StringUtil.Str( (decimal)(AV10HOUR), 2, 0));
+         AV17CAR_HORA = StringUtil.Trim( StringUtil.Str( AV10HOUR, 2, 0));
       }
       if ( AV11MINUT < 10 )
       {
-         AV19CAR_MINUTO = "0" + StringUtil.Trim( StringUtil.Str( (decimal)(AV11MINUT), 2, 0));
+         AV19CAR_MINUTO = "0" + StringUtil.Trim( StringUtil.Str( AV11MINUT, 2, 0));
       }
       else
       {
-         AV19CAR_MINUTO = StringUtil.Trim( StringUtil.Str( (decimal)(AV11MINUT), 2, 0));
+         AV19CAR_MINUTO = StringUtil.Trim( StringUtil.Str( AV11MINUT, 2, 0));
       }
       if ( AV13SECOND < 10 )
       {
-         AV18CAR_SEGUNDO = "0" + StringUtil.Trim( StringUtil.Str( (decimal)(AV13SECOND), 2, 0));
+         AV18CAR_SEGUNDO = "0" + StringUtil.Trim( StringUtil.Str( AV13SECOND, 2, 0));
       }
       else
       {
-         AV18CAR_SEGUNDO = StringUtil.Trim( StringUtil.Str( (decimal)(AV13SECOND), 2, 0));
+         AV18CAR_SEGUNDO = StringUtil.Trim( StringUtil.Str( AV13SECOND, 2, 0));
       }
       if ( StringUtil.StrCmp(AV20TIPO, "T") == 0 )
       {
-         AV9FECHA_HOY = StringUtil.Trim( StringUtil.Str( (decimal)(AV14YEAR), 4, 0)) + AV15CAR_MES + AV16CAR_DIA + AV17CAR_HORA + AV19CAR_MINUTO + AV18CAR_SEGUNDO;
+         AV9FECHA_HOY = StringUtil.Trim( StringUtil.Str( AV14YEAR, 4, 0)) + AV15CAR_MES + AV16CAR_DIA + AV17CAR_HORA + AV19CAR_MINUTO + AV18CAR_SEGUNDO;
       }
       else if ( StringUtil.StrCmp(AV20TIPO, "F") == 0 )
       {
-         AV9FECHA_HOY = StringUtil.Trim( StringUtil.Str( (decimal)(AV14YEAR), 4, 0)) + AV15CAR_MES + AV16CAR_DIA;
+         AV9FECHA_HOY = StringUtil.Trim( StringUtil.Str( AV14YEAR, 4, 0)) + AV15CAR_MES + AV16CAR_DIA;
       }
       cleanup();
    }

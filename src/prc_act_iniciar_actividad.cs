@@ -12,10 +12,10 @@ namespace GeneXus.Programs {
       {
          // This standalone constructor builds its own context. IsMain true makes cleanup close the
          // connections.
-         context = new GeneXus.Application.GxContext();
+         context = new GxContext();
          DataStoreUtil.LoadDataStores( context);
-         dsAFPrivado = (GeneXus.Data.IGxDataStore) context.GetDataStore("AFPrivado");
-         dsDefault = (GeneXus.Data.IGxDataStore) context.GetDataStore("Default");
+         dsAFPrivado = context.GetDataStore("AFPrivado");
+         dsDefault = context.GetDataStore("Default");
          IsMain = true;
          context.SetDefaultTheme("TemaAdminLTE");
       }
@@ -26,8 +26,8 @@ namespace GeneXus.Programs {
          // caller.
          this.context = context;
          IsMain = false;
-         dsAFPrivado = (GeneXus.Data.IGxDataStore) context.GetDataStore("AFPrivado");
-         dsDefault = (GeneXus.Data.IGxDataStore) context.GetDataStore("Default");
+         dsAFPrivado = context.GetDataStore("AFPrivado");
+         dsDefault = context.GetDataStore("Default");
       }
 
       public void release( )
@@ -282,7 +282,7 @@ namespace GeneXus.Programs {
             // through Str(…,10,0) and Trim, so there is no padding. For example, board 5, task 7
             // and activity 3 give "10" + "5" + "7" + "3" + stamp, which is "10573" followed by the
             // stamp. The EVENTID parameter allows up to 200 characters.
-            A584TARE_ACT_EVENTID = "10" + StringUtil.Trim( StringUtil.Str( (decimal)(AV9TABL_ID), 10, 0)) + StringUtil.Trim( StringUtil.Str( (decimal)(AV8TARE_ID), 10, 0)) + StringUtil.Trim( StringUtil.Str( (decimal)(AV13TARE_ACT_ID), 10, 0)) + GXt_char2;
+            A584TARE_ACT_EVENTID = "10" + StringUtil.Trim( StringUtil.Str( AV9TABL_ID, 10, 0)) + StringUtil.Trim( StringUtil.Str( AV8TARE_ID, 10, 0)) + StringUtil.Trim( StringUtil.Str( AV13TARE_ACT_ID, 10, 0)) + GXt_char2;
             n584TARE_ACT_EVENTID = false;
             /* Using cursor P002L5 */
             pr_default.execute(3, new Object[] {A71TABL_ID, A122TARE_ID, A130TARE_ACT_ID, n582TARE_ACT_DESCRIPCION, A582TARE_ACT_DESCRIPCION, n132TARE_ACT_HRA_INI, A132TARE_ACT_HRA_INI, n586TARE_ACT_FECHA_REG, A586TARE_ACT_FECHA_REG, n133TARE_ACT_EST_REG, A133TARE_ACT_EST_REG, n131TARE_ACT_USUARIO, A131TARE_ACT_USUARIO, n583TARE_ACT_ESTADO_PLAY, A583TARE_ACT_ESTADO_PLAY, n584TARE_ACT_EVENTID, A584TARE_ACT_EVENTID});
@@ -454,7 +454,7 @@ namespace GeneXus.Programs {
          P002L3_A130TARE_ACT_ID = new long[1] ;
          A583TARE_ACT_ESTADO_PLAY = "";
          A131TARE_ACT_USUARIO = "";
-         A134TARE_ACT_HRA_FIN = (DateTime)(DateTime.MinValue);
+         A134TARE_ACT_HRA_FIN = DateTime.MinValue;
          A598TARE_DESCRIPCION = "";
          AV27AActDes = "";
          AV26AActUsu = "";
@@ -462,8 +462,8 @@ namespace GeneXus.Programs {
          AV33Pgmname = "";
          AV34Pgmdesc = "";
          A582TARE_ACT_DESCRIPCION = "";
-         A132TARE_ACT_HRA_INI = (DateTime)(DateTime.MinValue);
-         A586TARE_ACT_FECHA_REG = (DateTime)(DateTime.MinValue);
+         A132TARE_ACT_HRA_INI = DateTime.MinValue;
+         A586TARE_ACT_FECHA_REG = DateTime.MinValue;
          A133TARE_ACT_EST_REG = "";
          A584TARE_ACT_EVENTID = "";
          GXt_char2 = "";
@@ -485,7 +485,7 @@ namespace GeneXus.Programs {
          P002L7_A130TARE_ACT_ID = new long[1] ;
          // The order of the array groups must match the cursor indexes passed to execute. Groups
          // 2, 3, 6 and 7 are empty because those cursors only write.
-         pr_default = new DataStoreProvider(context, new GeneXus.Programs.prc_act_iniciar_actividad__default(),
+         pr_default = new DataStoreProvider(context, new prc_act_iniciar_actividad__default(),
             new Object[][] {
                 new Object[] {
                P002L2_A71TABL_ID, P002L2_A602TARE_ESTADO_PLAY, P002L2_n602TARE_ESTADO_PLAY, P002L2_A603TARE_ESTADO_STOP, P002L2_n603TARE_ESTADO_STOP, P002L2_A591TARE_ADMI_PARALELO, P002L2_n591TARE_ADMI_PARALELO

@@ -73,7 +73,7 @@ public class prc_act_login : GXProcedure
       P002N2_A1USUA_USUARIO = new string[] {""} ;
       P002N2_A2USUA_CLAVE = new string[] {""} ;
       P002N2_A3USUA_NOMBRE = new string[] {""} ;
-      pr_default = new DataStoreProvider(context, new GeneXus.Programs.prc_act_login__default(),
+      pr_default = new DataStoreProvider(context, new prc_act_login__default(),
          new Object[][] {
              new Object[] {
             P002N2_A1USUA_USUARIO, P002N2_A2USUA_CLAVE, P002N2_A3USUA_NOMBRE
