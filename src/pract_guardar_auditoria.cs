@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using GeneXus.Application;
-using GeneXus.Data;
 using GeneXus.Data.NTier;
 using GeneXus.Metadata;
 using GeneXus.Procedure;
@@ -13,8 +12,6 @@ public class pract_guardar_auditoria : GXProcedure
    {
       context = new GxContext();
       DataStoreUtil.LoadDataStores( context);
-      dsAFPrivado = context.GetDataStore("AFPrivado");
-      dsDefault = context.GetDataStore("Default");
       IsMain = true;
    }
 
@@ -22,8 +19,6 @@ public class pract_guardar_auditoria : GXProcedure
    {
       this.context = context;
       IsMain = false;
-      dsAFPrivado = context.GetDataStore("AFPrivado");
-      dsDefault = context.GetDataStore("Default");
    }
 
    public void release( )
@@ -106,8 +101,6 @@ public class pract_guardar_auditoria : GXProcedure
    private string AV4AActPgmNom ;
    private string AV5AActPgmDes ;
    private string AV6AActDes ;
-   private IGxDataStore dsAFPrivado ;
-   private IGxDataStore dsDefault ;
    private Object[] args ;
 }
 }

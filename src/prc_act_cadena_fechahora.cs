@@ -40,7 +40,7 @@ public class prc_act_cadena_fechahora : GXProcedure
    public string executeUdp( DateTime aP0_TARE_ACT_HRA_INI ,
                              string aP1_TIPO )
    {
-      execute(aP0_TARE_ACT_HRA_INI, aP1_TIPO, out aP2_FECHA_HOY);
+      execute(aP0_TARE_ACT_HRA_INI, aP1_TIPO, out _);
       return AV9FECHA_HOY ;
    }
 
@@ -169,6 +169,5 @@ public class prc_act_cadena_fechahora : GXProcedure
    private string AV17CAR_HORA ;
    private string AV19CAR_MINUTO ;
    private string AV18CAR_SEGUNDO ;
-   private string aP2_FECHA_HOY ;
 }
 }

@@ -14,7 +14,6 @@ namespace GeneXus.Programs {
          // connections.
          context = new GxContext();
          DataStoreUtil.LoadDataStores( context);
-         dsAFPrivado = context.GetDataStore("AFPrivado");
          dsDefault = context.GetDataStore("Default");
          IsMain = true;
          context.SetDefaultTheme("TemaAdminLTE");
@@ -26,7 +25,6 @@ namespace GeneXus.Programs {
          // caller.
          this.context = context;
          IsMain = false;
-         dsAFPrivado = context.GetDataStore("AFPrivado");
          dsDefault = context.GetDataStore("Default");
       }
 
@@ -80,8 +78,6 @@ namespace GeneXus.Programs {
 
       void executePrivate( )
       {
-         AV10enc = 0;
-         Gx_msg = "";
          // An empty or blank session user code means the session was lost.
          AV18USUARIO = AV17WEBSESSION.Get("SES_CODIGO_USUARIO");
          if ( ! string.IsNullOrEmpty(StringUtil.RTrim( AV18USUARIO)) )
@@ -250,12 +246,10 @@ namespace GeneXus.Programs {
          /* 'CREAR_ACTIVIDAD' Routine */
          try
          {
-            GXt_int1 = AV13TARE_ACT_ID;
             // The new activity id comes from prc_act_actividad_id for this board and task. The
             // insert relies on it not being taken already; a clash only shows up as status 1
             // below.
-            new prc_act_actividad_id(context ).execute( AV9TABL_ID, AV8TARE_ID, out  GXt_int1) ;
-            AV13TARE_ACT_ID = GXt_int1;
+            new prc_act_actividad_id(context ).execute( AV9TABL_ID, AV8TARE_ID, out  AV13TARE_ACT_ID) ;
             A71TABL_ID = AV9TABL_ID;
             A122TARE_ID = AV8TARE_ID;
             A130TARE_ACT_ID = AV13TARE_ACT_ID;
@@ -275,14 +269,13 @@ namespace GeneXus.Programs {
             // "P" marks the activity as running. P002L3 and P002L7 look only for this value.
             A583TARE_ACT_ESTADO_PLAY = "P";
             n583TARE_ACT_ESTADO_PLAY = false;
-            GXt_char2 = A584TARE_ACT_EVENTID;
-            new prc_act_cadena_fechahora(context ).execute( DateTimeUtil.ServerNow( context, pr_default), "T", out  GXt_char2) ;
+            new prc_act_cadena_fechahora(context ).execute( DateTimeUtil.ServerNow( context, pr_default), "T", out  eventStamp) ;
             // The event id is "10", then the board id, the task id, then the activity id, then the
             // server-time string from prc_act_cadena_fechahora with format "T". Each number goes
             // through Str(…,10,0) and Trim, so there is no padding. For example, board 5, task 7
             // and activity 3 give "10" + "5" + "7" + "3" + stamp, which is "10573" followed by the
             // stamp. The EVENTID parameter allows up to 200 characters.
-            A584TARE_ACT_EVENTID = "10" + StringUtil.Trim( StringUtil.Str( AV9TABL_ID, 10, 0)) + StringUtil.Trim( StringUtil.Str( AV8TARE_ID, 10, 0)) + StringUtil.Trim( StringUtil.Str( AV13TARE_ACT_ID, 10, 0)) + GXt_char2;
+            A584TARE_ACT_EVENTID = "10" + StringUtil.Trim( StringUtil.Str( AV9TABL_ID, 10, 0)) + StringUtil.Trim( StringUtil.Str( AV8TARE_ID, 10, 0)) + StringUtil.Trim( StringUtil.Str( AV13TARE_ACT_ID, 10, 0)) + eventStamp;
             n584TARE_ACT_EVENTID = false;
             /* Using cursor P002L5 */
             pr_default.execute(3, new Object[] {A71TABL_ID, A122TARE_ID, A130TARE_ACT_ID, n582TARE_ACT_DESCRIPCION, A582TARE_ACT_DESCRIPCION, n132TARE_ACT_HRA_INI, A132TARE_ACT_HRA_INI, n586TARE_ACT_FECHA_REG, A586TARE_ACT_FECHA_REG, n133TARE_ACT_EST_REG, A133TARE_ACT_EST_REG, n131TARE_ACT_USUARIO, A131TARE_ACT_USUARIO, n583TARE_ACT_ESTADO_PLAY, A583TARE_ACT_ESTADO_PLAY, n584TARE_ACT_EVENTID, A584TARE_ACT_EVENTID});
@@ -425,11 +418,9 @@ namespace GeneXus.Programs {
 
       public override void initialize( )
       {
-         Gx_msg = "";
          AV18USUARIO = "";
          AV17WEBSESSION = context.GetSession();
          AV23msgerror = "";
-         scmdbuf = "";
          // Each one-element array receives a column of the current row. Cursor n fills the arrays
          // listed at position n below.
          P002L2_A71TABL_ID = new long[1] ;
@@ -466,7 +457,7 @@ namespace GeneXus.Programs {
          A586TARE_ACT_FECHA_REG = DateTime.MinValue;
          A133TARE_ACT_EST_REG = "";
          A584TARE_ACT_EVENTID = "";
-         GXt_char2 = "";
+         eventStamp = "";
          Gx_emsg = "";
          P002L6_A122TARE_ID = new long[1] ;
          P002L6_A71TABL_ID = new long[1] ;
@@ -520,10 +511,8 @@ namespace GeneXus.Programs {
          context.Gx_err = 0;
       }
 
-      private short AV10enc ;
       private short AV32GXLvl33 ;
       private int AV24coderror ;
-      private int GX_INS26 ;
       private long AV9TABL_ID ;
       private long AV8TARE_ID ;
       private long A71TABL_ID ;
@@ -537,13 +526,9 @@ namespace GeneXus.Programs {
       private long GxTARE_ID ;
       private long GxTARE_ESTADO ;
       private long AV13TARE_ACT_ID ;
-      private long GXt_int1 ;
-      private long A123TARE_ESTADO ;
-      private string Gx_msg ;
-      private string scmdbuf ;
       private string AV33Pgmname ;
       private string AV34Pgmdesc ;
-      private string GXt_char2 ;
+      private string eventStamp ;
       private string Gx_emsg ;
       private DateTime A134TARE_ACT_HRA_FIN ;
       private DateTime A132TARE_ACT_HRA_INI ;
@@ -577,7 +562,6 @@ namespace GeneXus.Programs {
       private string A133TARE_ACT_EST_REG ;
       private string A584TARE_ACT_EVENTID ;
       private GeneXus.Http.IGxSession AV17WEBSESSION ;
-      private IGxDataStore dsAFPrivado ;
       private IGxDataStore dsDefault ;
       private IDataStoreProvider pr_default ;
       private long[] P002L2_A71TABL_ID ;

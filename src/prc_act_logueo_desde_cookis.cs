@@ -38,7 +38,7 @@ public class prc_act_logueo_desde_cookis : GXProcedure
 
    public string executeUdp( out int aP0_CodError )
    {
-      execute(out aP0_CodError, out aP1_msgerror);
+      execute(out aP0_CodError, out _);
       return AV9msgerror ;
    }
 
@@ -102,7 +102,5 @@ public class prc_act_logueo_desde_cookis : GXProcedure
    private string AV9msgerror ;
    private string AV12USUA_USUARIO ;
    private string AV11USUA_Clave ;
-   private int aP0_CodError ;
-   private string aP1_msgerror ;
 }
 }
