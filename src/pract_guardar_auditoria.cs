@@ -67,7 +67,7 @@ public class pract_guardar_auditoria : GXProcedure
       catch ( Exception e )
       {
          GXUtil.SaveToEventLog("Design", e);
-         throw e;
+         throw;
       }
    }
 

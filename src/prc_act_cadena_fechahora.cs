@@ -68,7 +68,7 @@ public class prc_act_cadena_fechahora : GXProcedure
       catch ( Exception e )
       {
          GXUtil.SaveToEventLog("Design", e);
-         throw e;
+         throw;
       }
    }
 

@@ -65,7 +65,7 @@ public class prc_act_logueo_desde_cookis : GXProcedure
       catch ( Exception e )
       {
          GXUtil.SaveToEventLog("Design", e);
-         throw e;
+         throw;
       }
    }
 
