@@ -143,7 +143,7 @@ namespace GeneXus.Programs {
                AV15TARE_ESTADO_STOP = A603TARE_ESTADO_STOP;
                AV20TARE_ADMI_PARALELO = A591TARE_ADMI_PARALELO;
                /* Exiting from a For First loop. */
-               if (true) break;
+               break;
             }
             // When the board has no row, the state codes keep their default of 0 and the parallel
             // flag stays "". Later state updates then write 0.
@@ -182,8 +182,6 @@ namespace GeneXus.Programs {
             A598TARE_DESCRIPCION = P002L3_A598TARE_DESCRIPCION[0];
             n598TARE_DESCRIPCION = P002L3_n598TARE_DESCRIPCION[0];
             A130TARE_ACT_ID = P002L3_A130TARE_ACT_ID[0];
-            A598TARE_DESCRIPCION = P002L3_A598TARE_DESCRIPCION[0];
-            n598TARE_DESCRIPCION = P002L3_n598TARE_DESCRIPCION[0];
             AV32GXLvl33 = 1;
             // A stop writes the end time from the server clock and state "S". The UPDATE P002L4
             // keys on board, task and activity id.
@@ -203,9 +201,6 @@ namespace GeneXus.Programs {
                // Cursor 1 is closed before leaving early, so no open reader is left behind when
                // S133 asks to return.
                pr_default.close(1);
-               // Setting the flag again passes the early return up to S121's caller, which checks
-               // returnInSub after each subroutine.
-               returnInSub = true;
                return;
             }
             AV27AActDes = "Se ha detenido la actividad en la tarea <B>" + A598TARE_DESCRIPCION + "</B> [[warning]]";
@@ -319,7 +314,7 @@ namespace GeneXus.Programs {
                AV25AActUsuNom = AV17WEBSESSION.Get("SES_NOMBRE_USUARIO");
                new pract_guardar_auditoria(context ).executeSubmit( AV26AActUsu, AV25AActUsuNom, AV33Pgmname, AV34Pgmdesc, AV27AActDes) ;
                /* Exiting from a For First loop. */
-               if (true) break;
+               break;
             }
             pr_default.close(4);
             // Only the exact value "N" stops the user's other running activities on the same
@@ -344,8 +339,6 @@ namespace GeneXus.Programs {
                   A598TARE_DESCRIPCION = P002L7_A598TARE_DESCRIPCION[0];
                   n598TARE_DESCRIPCION = P002L7_n598TARE_DESCRIPCION[0];
                   A130TARE_ACT_ID = P002L7_A130TARE_ACT_ID[0];
-                  A598TARE_DESCRIPCION = P002L7_A598TARE_DESCRIPCION[0];
-                  n598TARE_DESCRIPCION = P002L7_n598TARE_DESCRIPCION[0];
                   A134TARE_ACT_HRA_FIN = DateTimeUtil.ServerNow( context, pr_default);
                   n134TARE_ACT_HRA_FIN = false;
                   A583TARE_ACT_ESTADO_PLAY = "S";
@@ -360,7 +353,6 @@ namespace GeneXus.Programs {
                   if ( returnInSub )
                   {
                      pr_default.close(5);
-                     returnInSub = true;
                      return;
                   }
                   AV27AActDes = "Se ha detenido la actividad en la tarea <B>" + A598TARE_DESCRIPCION + "</B> [[warning]]";
@@ -503,9 +495,6 @@ namespace GeneXus.Programs {
             }
          );
          // The program name and description go into every audit row written by this procedure.
-         AV34Pgmdesc = "prc_act_iniciar_actividad";
-         AV33Pgmname = "prc_act_iniciar_actividad";
-         /* GeneXus formulas. */
          AV34Pgmdesc = "prc_act_iniciar_actividad";
          AV33Pgmname = "prc_act_iniciar_actividad";
          context.Gx_err = 0;
