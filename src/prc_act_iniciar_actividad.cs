@@ -82,8 +82,7 @@ namespace GeneXus.Programs {
          AV18USUARIO = AV17WEBSESSION.Get("SES_CODIGO_USUARIO");
          if ( ! string.IsNullOrEmpty(StringUtil.RTrim( AV18USUARIO)) )
          {
-            /* Execute user subroutine: 'INICIAR_ACTIVIDAD' */
-            S111 ();
+            IniciarActividad ();
             // returnInSub is raised by a subroutine to abandon the rest. cleanup must still run,
             // so that the commit and the connection handling happen.
             if ( returnInSub )
@@ -100,8 +99,7 @@ namespace GeneXus.Programs {
             if ( AV24coderror == 0 )
             {
                AV18USUARIO = AV17WEBSESSION.Get("SES_CODIGO_USUARIO");
-               /* Execute user subroutine: 'INICIAR_ACTIVIDAD' */
-               S111 ();
+               IniciarActividad ();
                if ( returnInSub )
                {
                   cleanup();
@@ -120,9 +118,8 @@ namespace GeneXus.Programs {
          cleanup();
       }
 
-      protected void S111( )
+      protected void IniciarActividad( )
       {
-         /* 'INICIAR_ACTIVIDAD' Routine */
          try
          {
             /* Using cursor P002L2 */
@@ -148,8 +145,7 @@ namespace GeneXus.Programs {
             // When the board has no row, the state codes keep their default of 0 and the parallel
             // flag stays "". Later state updates then write 0.
             pr_default.close(0);
-            /* Execute user subroutine: 'BUSCAR_ACTIVIDAD' */
-            S121 ();
+            BuscarActividad ();
             if (returnInSub) return;
          }
          catch ( Exception e )
@@ -163,10 +159,9 @@ namespace GeneXus.Programs {
          }
       }
 
-      protected void S121( )
+      protected void BuscarActividad( )
       {
-         /* 'BUSCAR_ACTIVIDAD' Routine */
-         AV32GXLvl33 = 0;
+         runningFound = 0;
          /* Using cursor P002L3 */
          pr_default.execute(1, new Object[] {AV18USUARIO, AV9TABL_ID, AV8TARE_ID});
          while ( (pr_default.getStatus(1) != 101) )
@@ -182,7 +177,7 @@ namespace GeneXus.Programs {
             A598TARE_DESCRIPCION = P002L3_A598TARE_DESCRIPCION[0];
             n598TARE_DESCRIPCION = P002L3_n598TARE_DESCRIPCION[0];
             A130TARE_ACT_ID = P002L3_A130TARE_ACT_ID[0];
-            AV32GXLvl33 = 1;
+            runningFound = 1;
             // A stop writes the end time from the server clock and state "S". The UPDATE P002L4
             // keys on board, task and activity id.
             A134TARE_ACT_HRA_FIN = DateTimeUtil.ServerNow( context, pr_default);
@@ -191,15 +186,15 @@ namespace GeneXus.Programs {
             n583TARE_ACT_ESTADO_PLAY = false;
             GxTABL_ID = AV9TABL_ID;
             GxTARE_ID = AV8TARE_ID;
-            // Stopping the activity also moves the task to the board's STOP state. S133 reads
-            // GxTABL_ID, GxTARE_ID and GxTARE_ESTADO, so all three must be set before each call.
+            // Stopping the activity also moves the task to the board's STOP state. HayLanzamiento
+            // reads GxTABL_ID, GxTARE_ID and GxTARE_ESTADO, so all three must be set before each
+            // call.
             GxTARE_ESTADO = AV15TARE_ESTADO_STOP;
-            /* Execute user subroutine: 'HAY_LANZAMIENTO' */
-            S133 ();
+            HayLanzamiento ();
             if ( returnInSub )
             {
                // Cursor 1 is closed before leaving early, so no open reader is left behind when
-               // S133 asks to return.
+               // HayLanzamiento asks to return.
                pr_default.close(1);
                return;
             }
@@ -225,20 +220,18 @@ namespace GeneXus.Programs {
             pr_default.readNext(1);
          }
          pr_default.close(1);
-         // AV32GXLvl33 stays 0 only when P002L3 found no running ('P') activity of this user on
+         // runningFound stays 0 only when P002L3 found no running ('P') activity of this user on
          // this task. Stopping and starting are exclusive in one call: a call that stops something
          // never creates a new activity.
-         if ( AV32GXLvl33 == 0 )
+         if ( runningFound == 0 )
          {
-            /* Execute user subroutine: 'CREAR_ACTIVIDAD' */
-            S141 ();
+            CrearActividad ();
             if (returnInSub) return;
          }
       }
 
-      protected void S141( )
+      protected void CrearActividad( )
       {
-         /* 'CREAR_ACTIVIDAD' Routine */
          try
          {
             // The new activity id comes from prc_act_actividad_id for this board and task. The
@@ -294,8 +287,7 @@ namespace GeneXus.Programs {
             // After the insert, the task moves to the board's PLAY state. This runs even when the
             // insert reported a duplicate key through Gx_err.
             GxTARE_ESTADO = AV16TARE_ESTADO_PLAY;
-            /* Execute user subroutine: 'HAY_LANZAMIENTO' */
-            S133 ();
+            HayLanzamiento ();
             if (returnInSub) return;
             /* Using cursor P002L6 */
             pr_default.execute(4, new Object[] {AV9TABL_ID, AV8TARE_ID});
@@ -348,8 +340,7 @@ namespace GeneXus.Programs {
                   // GxTARE_ID is taken from the row being stopped, not from the task being
                   // started. This puts the STOP state on each of the other tasks.
                   GxTARE_ESTADO = AV15TARE_ESTADO_STOP;
-                  /* Execute user subroutine: 'HAY_LANZAMIENTO' */
-                  S133 ();
+                  HayLanzamiento ();
                   if ( returnInSub )
                   {
                      pr_default.close(5);
@@ -380,9 +371,8 @@ namespace GeneXus.Programs {
          }
       }
 
-      protected void S133( )
+      protected void HayLanzamiento( )
       {
-         /* 'HAY_LANZAMIENTO' Routine */
          /* Using cursor P002L9 */
          pr_default.execute(7, new Object[] {n123TARE_ESTADO, GxTARE_ESTADO, GxTABL_ID, GxTARE_ID});
          pr_default.close(7);
@@ -393,7 +383,8 @@ namespace GeneXus.Programs {
       public override void cleanup( )
       {
          // All updates and the insert of one call are committed together here, once, at the end.
-         // If an exception was caught in S111 or S141, they were rolled back there.
+         // If an exception was caught in IniciarActividad or CrearActividad, they were rolled back
+         // there.
          context.CommitDataStores("prc_act_iniciar_actividad",pr_default);
          CloseOpenCursors();
          // Connections are closed only when this procedure owns its context.
@@ -500,7 +491,7 @@ namespace GeneXus.Programs {
          context.Gx_err = 0;
       }
 
-      private short AV32GXLvl33 ;
+      private short runningFound ;
       private int AV24coderror ;
       private long AV9TABL_ID ;
       private long AV8TARE_ID ;
