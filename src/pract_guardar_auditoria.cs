@@ -73,8 +73,7 @@ public class pract_guardar_auditoria : GXProcedure
 
    void executePrivate( )
    {
-      args = new Object[] {AV2AActUsu,AV3AActUsuNom,AV4AActPgmNom,AV5AActPgmDes,AV6AActDes} ;
-      ClassLoader.Execute("apract_guardar_auditoria","GeneXus.Programs","apract_guardar_auditoria", new Object[] {context }, "execute", args);
+      ClassLoader.Execute("apract_guardar_auditoria","GeneXus.Programs","apract_guardar_auditoria", new Object[] {context }, "execute", new Object[] {AV2AActUsu,AV3AActUsuNom,AV4AActPgmNom,AV5AActPgmDes,AV6AActDes});
       cleanup();
    }
 
@@ -101,6 +100,5 @@ public class pract_guardar_auditoria : GXProcedure
    private string AV4AActPgmNom ;
    private string AV5AActPgmDes ;
    private string AV6AActDes ;
-   private Object[] args ;
 }
 }
